@@ -51,18 +51,18 @@ public class StableStacks : BaseUnityPlugin
             if (go == null) continue;
             ItemDrop drop = go.GetComponent<ItemDrop>();
             if (drop == null) continue;
-            ItemDrop.ItemData.SharedData s = drop.m_itemData.m_shared;
+            ItemDrop.ItemData.SharedData shared = drop.m_itemData.m_shared;
             // Cache keyed by prefab name, filled only on first sight, so a later Awake or
             // CopyOtherDB sets pristine * Factor again instead of doubling an already doubled
             // value (e.g. 50 stays 100, never 200).
             if (!Original.TryGetValue(go.name, out int pristine))
             {
-                pristine = s.m_maxStackSize;
+                pristine = shared.m_maxStackSize;
                 Original[go.name] = pristine;
             }
             // Items with a limit of 1 or less stay unstackable and are not counted.
             if (pristine <= 1) continue;
-            s.m_maxStackSize = pristine * Factor;
+            shared.m_maxStackSize = pristine * Factor;
             changed++;
         }
         // Cached count can exceed changed, since unstackable items are cached too.
